@@ -1,0 +1,11 @@
+namespace AlreRex
+{
+    public partial class Albums
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Table Table2;
+
+        protected global::System.Web.UI.WebControls.PlaceHolder PlaceHolder1;
+    }
+}
