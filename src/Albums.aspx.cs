@@ -35,9 +35,7 @@ namespace AlreRex
                 {
                     HtmlGenericControl div = new HtmlGenericControl("tr");
                     div.Attributes["class"] = "mosaicflow__item";
-                    // The album value goes into the link unencoded, so album names with spaces or
-                    // reserved characters reach PhotoList altered.
-                    div.InnerHtml = string.Format("<tr><td align='center'><a href='PhotoList.aspx?album={0}'><img src='foto/{1}' style='margin-bottom: 15px;' class='img-responsive img-rounded' /></a></td></tr>", Convert.ToString(sqlDataReader["Album"]), Convert.ToString(sqlDataReader["Name"]));
+                    div.InnerHtml = string.Format("<tr><td align='center'><a href='PhotoList.aspx?album={0}'><img src='foto/{1}' style='margin-bottom: 15px;' class='img-responsive img-rounded' /></a></td></tr>", HttpUtility.UrlEncode(Convert.ToString(sqlDataReader["Album"])), Convert.ToString(sqlDataReader["Name"]));
                     PlaceHolder1.Controls.Add(div);
                 }
             }
