@@ -13,10 +13,10 @@ namespace AlreRex
     {
         private SqlConnection sqlConnection = null;
         /// <summary>
-        /// Only "all" is read from this list in the shown code, and it is the value an empty genre
-        /// falls back to.
+        /// The main page links each genre of this list; "all" is the value an empty genre falls
+        /// back to.
         /// </summary>
-        private List<string> genres = new List<string>() { "landscape", "wildlife", "story", "flowers", "macro", "all" };
+        public static List<string> genres = new List<string>() { "landscape", "wildlife", "story", "flowers", "macro", "all" };
 
         /// <summary>
         /// Builds one mosaic tile per photo. An album query wins over a genre query; cover rows are

@@ -6,7 +6,7 @@
     <p>
         <a href="<%= Url.Content("~/Albums.aspx") %>">Albums</a>
         <a href="<%= Url.Content("~/Search.aspx") %>">Search</a>
-        <% foreach (string genre in new[] { "landscape", "wildlife", "story", "flowers", "macro", "all" }) { %>
+        <% foreach (string genre in AlreRex.PhotoList.genres) { %>
         <a href="<%= Url.Content("~/PhotoList.aspx?genre=" + genre) %>"><%= genre %></a>
         <% } %>
     </p>
