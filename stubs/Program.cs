@@ -41,11 +41,11 @@ void Serve(TcpClient client)
                 Send(stream, Execute(message));
         }
     }
-    catch (Exception e) when (e is not EndOfStreamException)
+    catch (EndOfStreamException) { }
+    catch (Exception e)
     {
         Console.Error.WriteLine(e.Message); // a query it can't run ends the connection
     }
-    catch (EndOfStreamException) { }
 }
 
 (int, byte[]) Receive(Stream stream)
