@@ -41,13 +41,12 @@ namespace AlreRex
             }
             catch (Exception)
             {
-
+                throw;
             }
             finally
             {
-                // The connection stays open after the reader is closed.
                 if (sqlDataReader != null && !sqlDataReader.IsClosed) sqlDataReader.Close();
-
+                sqlConnection.Close();
             }
         }
     }

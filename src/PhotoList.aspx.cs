@@ -63,8 +63,6 @@ namespace AlreRex
 
             try
             {
-                // Any database error ends the loop silently, so the page shows only the tiles
-                // already added, possibly none.
                 sqlDataReader = sqlCommand.ExecuteReader();
 
                 while (sqlDataReader.Read())
@@ -79,14 +77,12 @@ namespace AlreRex
             }
             catch (Exception)
             {
-
+                throw;
             }
             finally
             {
-                // Only the reader is closed here; the connection opened above stays open after the
-                // page finishes.
                 if (sqlDataReader != null && !sqlDataReader.IsClosed) sqlDataReader.Close();
-                
+                sqlConnection.Close();
             }
         }
     }

@@ -59,6 +59,7 @@ namespace AlreRex
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

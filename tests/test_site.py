@@ -37,6 +37,12 @@ def tiles(page):
     return sorted(re.findall(r"<img src='foto/([^']+)'", page))
 
 
+def database_connections():
+    """Established connections to the stand-in's port 1433 (0x0599): one page at a time needs one."""
+    rows = [row.split() for row in Path("/proc/net/tcp").read_text().splitlines()[1:]]
+    return sum(row[2].endswith(":0599") and row[3] == "01" for row in rows)
+
+
 def test_main_page_links_the_pages_and_genres_and_posts_its_forms():
     page = get("")
     for link in ["/Albums.aspx", "/Search.aspx", "/PhotoList.aspx?genre=wildlife", "/Home/Hello", "/Home/DoMaths"]:
@@ -57,6 +63,7 @@ def test_albums_show_a_tile_per_cover_linking_its_album():
     assert tiles(page) == ["rock-cover.jpg", "sea-cover.jpg"]
     albums = re.findall(r"href='(PhotoList\.aspx\?album=[^']*)'", page)
     assert [tiles(get(album)) for album in albums] == [["gull.jpg", "wave.jpg"], ["stage.jpg"]]
+    assert database_connections() == 1
 
 
 def test_photo_list_by_album_leaves_out_the_cover_and_wins_over_genre():
@@ -67,6 +74,7 @@ def test_photo_list_by_genre_and_for_all_genres():
     assert tiles(get("PhotoList.aspx?genre=landscape")) == ["wave.jpg"]
     for every in ["PhotoList.aspx", "PhotoList.aspx?genre=", "PhotoList.aspx?genre=all"]:
         assert tiles(get(every)) == ["gull.jpg", "stage.jpg", "wave.jpg"]
+    assert database_connections() == 1
 
 
 def test_search_shows_the_photos_whose_tags_hold_the_text_and_hides_the_hint():
