@@ -33,10 +33,10 @@ namespace AlreRex
 
                 while (sqlDataReader.Read())
                 {
-                    HtmlGenericControl div = new HtmlGenericControl("tr");
-                    div.Attributes["class"] = "mosaicflow__item";
-                    div.InnerHtml = string.Format("<tr><td align='center'><a href='PhotoList.aspx?album={0}'><img src='foto/{1}' style='margin-bottom: 15px;' class='img-responsive img-rounded' /></a></td></tr>", HttpUtility.UrlEncode(Convert.ToString(sqlDataReader["Album"])), Convert.ToString(sqlDataReader["Name"]));
-                    PlaceHolder1.Controls.Add(div);
+                    HtmlGenericControl row = new HtmlGenericControl("tr");
+                    row.Attributes["class"] = "mosaicflow__item";
+                    row.InnerHtml = string.Format("<tr><td align='center'><a href='PhotoList.aspx?album={0}'><img src='foto/{1}' style='margin-bottom: 15px;' class='img-responsive img-rounded' /></a></td></tr>", HttpUtility.UrlEncode(Convert.ToString(sqlDataReader["Album"])), Convert.ToString(sqlDataReader["Name"]));
+                    PlaceHolder1.Controls.Add(row);
                 }
             }
             catch (Exception)
